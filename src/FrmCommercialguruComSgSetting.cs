@@ -1,0 +1,169 @@
+using Serenity.Services;
+using Sunny.UI;
+using System;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Windows.Forms;
+using Z.ExtensionMethods;
+
+namespace Obsalin
+{
+  public partial class FrmCommercialguruComSgSetting : UIEditForm
+  {
+    private AppSession Session;
+    private bool SdhInit;
+    private System.ComponentModel.IContainer components = null;
+    private UITabControl Tab1;
+    private TabPage TabOptions;
+    private TabPage TabFilters;
+    private UITextBox FilterUrls;
+    private UILabel LblFilterUrls;
+    private UILabel LblSecond1;
+    private UITextBox IntervalListMin;
+    private UILabel LblIntervalList;
+    private UILabel uiLabel11;
+    private UITextBox IntervalListMax;
+    private UILabel uiLabel7;
+    private UITextBox IntervalNextPageMax;
+    private UILabel LblSecond2;
+    private UITextBox IntervalNextPageMin;
+    private UILabel LblIntervalNextPage;
+    private UILabel uiLabel1;
+    private UITextBox IntervalDetailMax;
+    private UILabel LblSecond3;
+    private UITextBox IntervalDetailMin;
+    private UILabel LblIntervalDetail;
+    private UISymbolButton BtnReset;
+    private UITextBox Password;
+    private UILabel LblPassword;
+    private UITextBox Username;
+    private UILabel LblUsername;
+    private UILabel LblLogin;
+    private UILabel LblInterval;
+    private UILabel LblOptions;
+    private UICheckBox IsSaveOnlyHasPhone;
+    private UILabel FilterPhoneInitialInfo;
+    private UITextBox FilterPhoneInitial;
+    private UILabel LblPhoneFormat;
+    private UILabel LblFilterPhoneInitial;
+    private UIComboBox PhoneFormat;
+
+    public FrmCommercialguruComSgSetting(AppSession session)
+    {
+      SdhInit = false;
+      InitializeComponent();
+      Session = session;
+      TabOptions.BackColor = BackColor;
+      TabFilters.BackColor = BackColor;
+      App.TranslateForms.Add(this);
+      TranslateForm();
+    }
+
+    private void PhoneFormat_SelectedIndexChanged(object sender, EventArgs e)
+    {
+      Session.Cfg.PhoneFormat = PhoneFormat.Text;
+      if (SdhInit)
+        SetFilterPhoneInitial();
+    }
+
+    private void FrmAutomartLkSetting_Load(object sender, EventArgs e)
+    {
+      SetCfg(Session.Cfg);
+      SdhInit = true;
+      SetFilterPhoneInitial();
+    }
+
+    private void BtnReset_Click(object sender, EventArgs e)
+    {
+      SetCfg(new AppSettings());
+    }
+
+    private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
+    {
+      Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
+    }
+
+    private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)
+    {
+      if (SdhInit)
+        SetFilterPhoneInitial();
+    }
+
+    public void SetCfg(AppSettings cfg)
+    {
+      Username.Text = cfg.Username;
+      Password.Text = "";
+      FilterPhoneInitial.Text = cfg.FilterPhoneInitial;
+      PhoneFormat.SelectedIndex = PhoneFormat.FindStringExact(cfg.PhoneFormat);
+      if (!string.IsNullOrEmpty(cfg.Password))
+        Password.Text = cfg.Password.DecryptRSA("");
+      IsSaveOnlyHasPhone.Checked = cfg.IsSaveOnlyHasPhone;
+      IntervalListMin.Text = cfg.IntervalListMin.ToString();
+      IntervalListMax.Text = cfg.IntervalListMax.ToString();
+      IntervalNextPageMin.Text = cfg.IntervalNextPageMin.ToString();
+      IntervalNextPageMax.Text = cfg.IntervalNextPageMax.ToString();
+      IntervalDetailMin.Text = cfg.IntervalDetailMin.ToString();
+      IntervalDetailMax.Text = cfg.IntervalDetailMax.ToString();
+      FilterUrls.Text = cfg.FilterUrls;
+    }
+
+    public void TranslateForm()
+    {
+      var ct = BaseConfig<CaptionText>.Current;
+      Text = ct.Options;
+      TabOptions.Text = ct.Options;
+      TabFilters.Text = ct.Filters;
+      LblLogin.Text = ct.Login;
+      LblUsername.Text = ct.Username;
+      LblPassword.Text = ct.Password;
+      LblOptions.Text = ct.Options;
+      IsSaveOnlyHasPhone.Text = ct.IsSaveOnlyHasPhone;
+      LblInterval.Text = ct.Interval;
+      LblIntervalList.Text = ct.GetDetail;
+      LblIntervalNextPage.Text = ct.NextPage;
+      LblIntervalDetail.Text = ct.GetDetail;
+      LblSecond1.Text = ct.Seconds;
+      LblSecond2.Text = ct.Seconds;
+      LblSecond3.Text = ct.Seconds;
+      LblFilterUrls.Text = ct.FilterBlockedUrls;
+      BtnReset.Text = ct.ResetDefault;
+    }
+
+    public void SetFilterPhoneInitial()
+    {
+      string value = "";
+      try
+      {
+        FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("؜", "");
+        Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
+        if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
+        {
+          string between = StringHelper.GetBetween(PhoneFormat.Text, "ˠ", "ﴇ");
+          if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
+          {
+            string[] array = FilterPhoneInitial.Text.Split("ˬ");
+            var list = new System.Collections.Generic.List<string>();
+            string[] array2 = array;
+            foreach (string text in array2)
+            {
+              list.Add(between + text + "ℚ﹛ﹹùςļù");
+            }
+            value = string.Join("ⱐⱦⱦⱸⱦ", list);
+          }
+        }
+      }
+      catch (Exception ex)
+      {
+        App.Debug("FilterPhoneInitial Exception : " + ex.Message, "");
+      }
+      FilterPhoneInitialInfo.Text = value + "⳩⳱⳦⳩" + BaseConfig<CaptionText>.Current.PhoneInitial;
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing && components != null)
+        components.Dispose();
+      base.Dispose(disposing);
+    }
+  }
+}
