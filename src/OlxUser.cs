@@ -23,4 +23,12 @@ namespace Obsalin
         public OlxShowroomAddress showroom_address { get; set; }
         public string verification_status { get; set; }
     }
+
+    public class OlxUserImages
+    {
+    }
+
+    public class OlxShowroomAddress
+    {
+    }
 }

@@ -1,0 +1,27 @@
+namespace Obsalin
+{
+    public class BaseConfig<T> where T : BaseConfig<T>, new()
+    {
+        public static T Current { get; } = new T();
+    }
+
+    public class CaptionText : BaseConfig<CaptionText>
+    {
+        public string Options { get; set; } = "Options";
+        public string Filters { get; set; } = "Filters";
+        public string Login { get; set; } = "Login";
+        public string Username { get; set; } = "Username";
+        public string Password { get; set; } = "Password";
+        public string IsSaveOnlyHasPhone { get; set; } = "Save only leads that have a phone";
+        public string Interval { get; set; } = "Interval";
+        public string GetList { get; set; } = "Get list";
+        public string GetDetail { get; set; } = "Get detail";
+        public string NextPage { get; set; } = "Next page";
+        public string Seconds { get; set; } = "seconds";
+        public string FilterBlockedUrls { get; set; } = "Blocked URLs";
+        public string ResetDefault { get; set; } = "Reset default";
+        public string PhoneInitial { get; set; } = "Phone initial";
+        public string Start { get; set; } = "Start";
+        public string Stop { get; set; } = "Stop";
+    }
+}

@@ -1,0 +1,18 @@
+namespace Obsalin
+{
+    public class LeadTarget
+    {
+        public string Url { get; set; }
+    }
+
+    public class Lead
+    {
+        public string Url { get; set; }
+        public string Name { get; set; }
+        public string Phone { get; set; }
+    }
+
+    public class Log
+    {
+    }
+}
