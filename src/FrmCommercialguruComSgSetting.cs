@@ -1,4 +1,3 @@
-using Serenity.Services;
 using Sunny.UI;
 using System;
 using System.Runtime.CompilerServices;
@@ -89,6 +88,22 @@ namespace Obsalin
         SetFilterPhoneInitial();
     }
 
+    // Stores what SetCfg shows and the handlers above don't store.
+    private void FrmCommercialguruComSgSetting_FormClosed(object sender, FormClosedEventArgs e)
+    {
+      var cfg = Session.Cfg;
+      int Read(UITextBox box, int old) => int.TryParse(box.Text, out var value) ? value : old;
+      cfg.Username = Username.Text;
+      cfg.Password = string.IsNullOrEmpty(Password.Text) ? "" : Password.Text.EncryptRSA("");
+      cfg.IntervalListMin = Read(IntervalListMin, cfg.IntervalListMin);
+      cfg.IntervalListMax = Read(IntervalListMax, cfg.IntervalListMax);
+      cfg.IntervalNextPageMin = Read(IntervalNextPageMin, cfg.IntervalNextPageMin);
+      cfg.IntervalNextPageMax = Read(IntervalNextPageMax, cfg.IntervalNextPageMax);
+      cfg.IntervalDetailMin = Read(IntervalDetailMin, cfg.IntervalDetailMin);
+      cfg.IntervalDetailMax = Read(IntervalDetailMax, cfg.IntervalDetailMax);
+      cfg.FilterUrls = FilterUrls.Text;
+    }
+
     public void SetCfg(AppSettings cfg)
     {
       Username.Text = cfg.Username;
@@ -119,7 +134,7 @@ namespace Obsalin
       LblOptions.Text = ct.Options;
       IsSaveOnlyHasPhone.Text = ct.IsSaveOnlyHasPhone;
       LblInterval.Text = ct.Interval;
-      LblIntervalList.Text = ct.GetDetail;
+      LblIntervalList.Text = ct.GetList;
       LblIntervalNextPage.Text = ct.NextPage;
       LblIntervalDetail.Text = ct.GetDetail;
       LblSecond1.Text = ct.Seconds;
