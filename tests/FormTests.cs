@@ -55,7 +55,7 @@ public class FormTests
         var session = SessionOf(WithPhone, "<title>Beta</title>");
         Assert.True(Get(Run(session), "BtnExportToExcel").Visible);
         var lead = Assert.Single(session.Results);
-        Assert.Equal(("Alpha", "+6591234567", 1, 1), (lead.Name, lead.Phone, session.JmlInsert, session.JmlIgnored));
+        Assert.Equal(("Alpha", "+6591234567", 1, 1, DateTimeKind.Utc), (lead.Name, lead.Phone, session.JmlInsert, session.JmlIgnored, session.LastUpdate.Kind));
         var saved = Program.LoadSession("s.json");
         Assert.Empty(saved.Targets);
         Assert.Equal("Alpha", Assert.Single(saved.Results).Name);
