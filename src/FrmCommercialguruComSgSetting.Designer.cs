@@ -47,7 +47,7 @@ namespace Obsalin
       ClientSize = new Size(400, 442);
       StartPosition = FormStartPosition.CenterParent;
 
-      Load += FrmAutomartLkSetting_Load;
+      Load += FrmCommercialguruComSgSetting_Load;
       FormClosed += FrmCommercialguruComSgSetting_FormClosed;
       PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
       IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;

@@ -65,7 +65,7 @@ namespace Obsalin
         SetFilterPhoneInitial();
     }
 
-    private void FrmAutomartLkSetting_Load(object sender, EventArgs e)
+    private void FrmCommercialguruComSgSetting_Load(object sender, EventArgs e)
     {
       SetCfg(Session.Cfg);
       SdhInit = true;
