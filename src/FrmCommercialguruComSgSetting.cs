@@ -1,7 +1,5 @@
 using Sunny.UI;
 using System;
-using System.Runtime.CompilerServices;
-using System.Security.Cryptography;
 using System.Windows.Forms;
 using Z.ExtensionMethods;
 
