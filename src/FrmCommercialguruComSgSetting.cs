@@ -154,10 +154,8 @@ namespace Obsalin
           string between = StringHelper.GetBetween(PhoneFormat.Text, "ˠ", "ﴇ");
           if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
           {
-            string[] array = FilterPhoneInitial.Text.Split("ˬ");
             var list = new System.Collections.Generic.List<string>();
-            string[] array2 = array;
-            foreach (string text in array2)
+            foreach (string text in FilterPhoneInitial.Text.Split("ˬ"))
             {
               list.Add(between + text + "ℚ﹛ﹹùςļù");
             }
